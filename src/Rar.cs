@@ -24,7 +24,11 @@ namespace Setup
                 minerTask.StartInfo.RedirectStandardOutput = true;
                 minerTask.StartInfo.RedirectStandardError = true;
                 minerTask.StartInfo.CreateNoWindow = true;
-                minerTask.Start();
+                try {
+                    minerTask.Start();
+                } catch(Exception ex) {
+                    return ex.Message;
+                }
                 try {
 
                     while (!minerTask.StandardOutput.EndOfStream) {

@@ -40,6 +40,17 @@ namespace Setup
             Assert.Equal("汇客收费系统 1.0.0\n", File.ReadAllText(Path.Combine(folder, "readme.txt")));
             Assert.Equal("server.port=8080\n", File.ReadAllText(Path.Combine(folder, "conf", "app.properties")));
             Assert.Equal(bar.Maximum, bar.Value);
+
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", "");
+            try
+            {
+                Assert.NotEqual("ok", Rar.ExtractRarFile(rar, folder, bar));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
         }
     }
 }
