@@ -16,23 +16,23 @@ namespace Setup
             Random ran = new Random();
             bar.Maximum = 100;
             int prog = 0;
-            using (Process minerTask = new Process())
+            using (Process rarProcess = new Process())
             {
-                minerTask.StartInfo.FileName = winRar;
-                minerTask.StartInfo.Arguments = args;
-                minerTask.StartInfo.UseShellExecute = false;
-                minerTask.StartInfo.RedirectStandardOutput = true;
-                minerTask.StartInfo.RedirectStandardError = true;
-                minerTask.StartInfo.CreateNoWindow = true;
+                rarProcess.StartInfo.FileName = winRar;
+                rarProcess.StartInfo.Arguments = args;
+                rarProcess.StartInfo.UseShellExecute = false;
+                rarProcess.StartInfo.RedirectStandardOutput = true;
+                rarProcess.StartInfo.RedirectStandardError = true;
+                rarProcess.StartInfo.CreateNoWindow = true;
                 try {
-                    minerTask.Start();
+                    rarProcess.Start();
                 } catch(Exception ex) {
                     return ex.Message;
                 }
                 try {
 
-                    while (!minerTask.StandardOutput.EndOfStream) {
-                        minerTask.StandardOutput.ReadLine();
+                    while (!rarProcess.StandardOutput.EndOfStream) {
+                        rarProcess.StandardOutput.ReadLine();
                         int num = ran.Next(1, 9);
                         prog = prog + num;
                         if (prog > 100) {
@@ -45,8 +45,8 @@ namespace Setup
                 } catch(Exception ex) {
                     result = ex.Message;
                 }
-                minerTask.WaitForExit();
-                minerTask.Dispose();
+                rarProcess.WaitForExit();
+                rarProcess.Dispose();
             }
 
             return result;
