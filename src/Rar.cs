@@ -35,8 +35,8 @@ namespace Setup
                         rarProcess.StandardOutput.ReadLine();
                         int num = ran.Next(1, 9);
                         prog = prog + num;
-                        if (prog > 100) {
-                            prog = 100;
+                        if (prog > bar.Maximum) {
+                            prog = bar.Maximum;
                         }
                         bar.Value = prog;
                     }
