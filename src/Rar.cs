@@ -33,8 +33,7 @@ namespace Setup
 
                     while (!rarProcess.StandardOutput.EndOfStream) {
                         rarProcess.StandardOutput.ReadLine();
-                        int num = ran.Next(1, 9);
-                        prog = prog + num;
+                        prog = prog + ran.Next(1, 9);
                         if (prog > bar.Maximum) {
                             prog = bar.Maximum;
                         }
